@@ -310,7 +310,7 @@ namespace Views.Presenters
             string errorInfo = null;
             HwGeneralData hwData = null;
 
-            if (!comHandler.GetHWInfo(ref hwData, ref errorInfo))
+            if (!comHandler.GetHWInfo(out hwData, out errorInfo))
                 throw new Exception("Failed to obtain device hardware configuration, error: " + errorInfo);
             return hwData;
         }

@@ -199,7 +199,7 @@ namespace Views.Presenters.AudioDiodeConfig
             string errMsg = null;
             // On success getVal.PucDataRow holds the raw settings row that the model parses; on
             // failure the error text comes back through errMsg.
-            bool success = comHandler.GetChannelData(getVal, ref errMsg);
+            bool success = comHandler.GetChannelData(getVal, out errMsg);
             if (!success)
                 throw new Exception("Failed in comHandler.GetChannelData, error: " + errMsg);
             AudioDiodeConfigModel model = new AudioDiodeConfigModel();
