@@ -376,9 +376,8 @@ namespace USBCom
                 }
 
 
-                // Copies from offset 13 of the payload, not offset 5 where the GetData layout puts
-                // the row.
-                Array.Copy(msg.MsgData.UcData, 13, data.PucDataRow, 0, 32);
+                // The GetData layout puts the row at payload offset 5, after channel and address.
+                Array.Copy(msg.MsgData.UcData, 5, data.PucDataRow, 0, 32);
             }
         }
 
