@@ -139,7 +139,7 @@ namespace Tests
         }
 
         [Fact]
-        public void SAODisablesTheAudioDiodeSettingsAndCloseRemembersThePort()
+        public void SAODisablesTheAudioDiodeSettingsAndCloseAsksThenRemembersThePort()
         {
             using (var device = new DeviceStandIn(0x00, "secret"))
             {
@@ -150,6 +150,8 @@ namespace Tests
                     driver.Form.SAO = false;
                     Assert.True(Control<GroupBox>(driver, "groupBoxAudio").Enabled);
                     ((IConfigAppView)driver.Form).SelectedSerialPort = device.Port;
+                    driver.Press("Cancel").Click("exitToolStripMenuItem");
+                    Assert.False(driver.Form.IsDisposed);
                     driver.Press("No").Click("exitToolStripMenuItem");
                     Assert.True(driver.Form.IsDisposed);
                 }
