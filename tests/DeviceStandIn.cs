@@ -28,6 +28,7 @@ namespace Tests
 
         public void Dispose()
         {
+            // SIGTERM, not Process.Kill, so that the device removes its /dev link.
             Process.Start("kill", _process.Id.ToString()).WaitForExit();
             _process.WaitForExit();
         }
