@@ -54,7 +54,10 @@ namespace Tests
                 Assert.EndsWith("(" + Path.GetFileName(file) + ")", driver.Form.Text);
                 driver.Click("newToolStripMenuItem");
                 Assert.Equal(600, driver.Form.T);
-                driver.EnterFileName(file).Click("openToolStripMenuItem");
+                // Another program holding the file open for reading does not stop the load (an
+                // error would take the OK).
+                using (File.OpenRead(file))
+                    driver.EnterFileName(file).Press("OK").Click("openToolStripMenuItem");
                 Assert.Equal(700, driver.Form.T);
                 Assert.Equal(2, driver.Dialogs.Count);
             }
@@ -116,6 +119,28 @@ namespace Tests
                 Assert.Equal("Password error: Password does not macth!", driver.Dialogs[9]);
                 Assert.Equal(11, driver.Dialogs.Count);
                 Assert.Equal("AA:BB:CC:DD", Control<TextBox>(driver, "textBoxFirmware").Text);
+            }
+        }
+
+        [Fact]
+        public void ChangePasswordFailuresPastAnErrorStillReachTheLimit()
+        {
+            using (var device = new DeviceStandIn(0x03, "secret"))
+            using (var driver = new FormDriver())
+            {
+                IConfigAppView view = driver.Form;
+                view.SelectedSerialPort = device.Port;
+                driver.EnterText("secret").Click("toolStripButtonConnect");
+                driver.EnterText("wrong", "new").Press("OK").Click("toolStripMenuItemChangePassword");
+                driver.EnterText("wrong", "new").Press("OK").Click("toolStripMenuItemChangePassword");
+                // The prompt is no port, so the third attempt ends in an error.
+                view.SelectedSerialPort = "== Select ==";
+                driver.EnterText("wrong", "new").Press("OK").Click("toolStripMenuItemChangePassword");
+                Assert.StartsWith("Change password error: ", driver.Dialogs[6]);
+                view.SelectedSerialPort = device.Port;
+                driver.EnterText("wrong", "new").Press("OK").Click("toolStripMenuItemChangePassword");
+                Assert.Equal("Change password: Number of attempts to change password excedded. Disconnecting.", driver.Dialogs[8]);
+                Assert.False(Tool(driver, "toolStripMenuItemChangePassword").Available);
             }
         }
 

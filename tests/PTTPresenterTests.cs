@@ -68,6 +68,25 @@ namespace Tests
         }
 
         [Fact]
+        public void ChunksArrivingOverSecondsAreJoinedIntoOneMessage()
+        {
+            var view = LoadedView();
+            view.BTSelectedId = Radio.Button.Id;
+            Radio.Button.ChunkInterval = 400;
+            try
+            {
+                view.Raise("Connect");
+                Assert.True(TestConfigView.WaitFor(() => view.Shown.Contains("Connected"), 20000));
+                Assert.Equal("C8:FD:19:4A:3B:2E", view.Config.Params.Mac);
+            }
+            finally
+            {
+                view.Raise("Disconnect");
+                Radio.Button.ChunkInterval = 0;
+            }
+        }
+
+        [Fact]
         public void ConnectWithoutADeviceShowsTheDummy()
         {
             var view = LoadedView(noDevice: true);

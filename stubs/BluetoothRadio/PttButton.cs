@@ -1,7 +1,9 @@
 // Stand-in for the PTT button, a Bluetooth LE device (there is none here): it holds its config and
 // battery level, sends AUTH "BUTTON" once subscribed, answers AUTH "CONFIGURATOR" with its config,
 // then sends KEEPALIVE every 3 s; a CONFIG written to it replaces its config. Each message goes out
-// as 20-byte notifications, at least 1.5 s after the one before, from its own thread.
+// as 20-byte notifications (ChunkInterval ms apart, 0 unless a test sets it), at least 2.5 s after
+// the one before (the presenter handles a message up to 1.5 s after its last notification and
+// listens to none meanwhile), from its own thread.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -17,7 +19,7 @@ namespace BluetoothRadio
         public static readonly Guid NotifyUuid = Guid.Parse("d973f2e1-b19e-11e2-9e96-0800200c9a66");
         public static readonly Guid WriteUuid = Guid.Parse("d973f2e2-b19e-11e2-9e96-0800200c9a66");
 
-        private const int MessageGap = 1500;
+        private const int MessageGap = 2500;
         private const int AuthRepeat = 4500;
         private const int KeepaliveInterval = 3000;
         private const int ChunkLength = 20;
@@ -26,6 +28,7 @@ namespace BluetoothRadio
         public string Name { get; } = "PTT Button";
         public bool InRange { get; set; } = true;
         public double BatteryLevel { get; set; } = 0.8;
+        public int ChunkInterval { get; set; }
 
         /// <summary>
         /// The Params of the CONFIG message the button holds.
@@ -118,7 +121,11 @@ namespace BluetoothRadio
                         continue;
                     byte[] bytes = Encoding.UTF8.GetBytes(message.ToString(Newtonsoft.Json.Formatting.None));
                     for (int i = 0; i < bytes.Length; i += ChunkLength)
+                    {
+                        if (i > 0)
+                            Thread.Sleep(ChunkInterval);
                         _notify?.Invoke(bytes.Skip(i).Take(ChunkLength).ToArray());
+                    }
                     lastSent = DateTime.Now;
                 }
             }

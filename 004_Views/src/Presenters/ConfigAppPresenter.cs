@@ -173,7 +173,7 @@ namespace Views.Presenters
         {
             try
             {
-                using (FileStream fs = new FileStream(fileName, FileMode.Open))
+                using (FileStream fs = new FileStream(fileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
                 using (XmlReader reader = XmlReader.Create(fs))
                 {
                     // The modified flag, file name and title change only after deserialization
@@ -357,7 +357,7 @@ namespace Views.Presenters
         {
             if (!ValidateView())
                 return;
-            if (string.IsNullOrEmpty(View.SelectedSerialPort))
+            if (string.IsNullOrEmpty(View.SelectedSerialPort) || View.SelectedSerialPort == "== Select ==")
             {
                 View.ShowWarningDialog("Please select a serial port.");
                 return;

@@ -276,10 +276,9 @@ namespace Views.Presenters.AudioDiodeConfig
                 }
                 else
                 {
-                    // Equality is tested, so after the limit is passed further failures only show
-                    // the plain error; an exception adds to the count without showing the limit
-                    // message.
-                    if (_passwordAttempts == MaxPasswordAttempts)
+                    // An exception adds to the count without showing the limit message, so any
+                    // failure at or past the limit disconnects.
+                    if (_passwordAttempts >= MaxPasswordAttempts)
                     {
                         View.ShowErrorDialog("Number of attempts to change password excedded. Disconnecting.", "Change password");
                         Disconnect();
@@ -314,7 +313,7 @@ namespace Views.Presenters.AudioDiodeConfig
 
         private void Connect(bool withPassword)
         {
-            if (String.IsNullOrEmpty(View.SelectedSerialPort))
+            if (String.IsNullOrEmpty(View.SelectedSerialPort) || View.SelectedSerialPort == "== Select ==")
             {
                 View.ShowWarningDialog("Please select a serial port.");
                 return;
@@ -361,7 +360,7 @@ namespace Views.Presenters.AudioDiodeConfig
                             _passwordAttempts++;
                             if (!comHandler.SetPassword(password))
                             {
-                                if (_passwordAttempts == MaxPasswordAttempts)
+                                if (_passwordAttempts >= MaxPasswordAttempts)
                                 {
                                     View.ShowErrorDialog($"Number of attempts to enter password exceeded.{Environment.NewLine}Program will close.", "Password error");
                                     // Reaching the limit ends the whole process with exit code 1

@@ -150,8 +150,8 @@ namespace Views.Presenters.PTTConfig
                 return;
             }
 
-            // Notification chunks are collected until 1000 ms pass with the buffer unhandled, then
-            // they are parsed as one message.
+            // Notification chunks are collected until 1000 ms pass without a new one, then they
+            // are parsed as one message.
             if (DateTime.Now.Subtract(_valueChangedTimestamp).TotalMilliseconds > _valueChangedTimout)
             {
                 if (_valueBufferStream != null && _valueBufferStream.Length > 0)
@@ -176,6 +176,7 @@ namespace Views.Presenters.PTTConfig
                 _valueBufferStream = new MemoryStream(_valueBufferLength);
 
             _valueBufferStream.Write(e.Buffer, 0, e.Buffer.Length);
+            _valueChangedTimestamp = DateTime.Now;
 
         }
 

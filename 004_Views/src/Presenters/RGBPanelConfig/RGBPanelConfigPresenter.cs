@@ -66,7 +66,7 @@ namespace Views.Presenters.RGBPanelConfig
 
         private void OnConnect(object sender, EventArgs e)
         {
-            if (string.IsNullOrEmpty(View.SelectedSerialPort))
+            if (string.IsNullOrEmpty(View.SelectedSerialPort) || View.SelectedSerialPort == "== Select ==")
             {
                 View.ShowWarningDialog("Please select a serial port.");
                 return;
