@@ -126,19 +126,19 @@ namespace USBCom
 
         private void ParseStatusResponse(RawMessage data, HwChannelData hwData)
         {
-            var getIfnoData = new GetInfo();
+            var getInfoData = new GetInfo();
             // Only an exact 18-byte GET_INFO payload is accepted.
             if (data.MsgHeader.UiDataLen != GetInfo.SizeOf)
             {
                 throw new Exception(string.Format("Invalid data length of {0} class. Expected {1} bytes, got {2} bytes.", nameof(GetInfo), GetInfo.SizeOf, data.MsgHeader.UiDataLen));
             }
             // Parses from the start of the 4096-byte buffer; bytes past the first 18 are ignored.
-            getIfnoData.FromByteArray(data.MsgData.UcData);
+            getInfoData.FromByteArray(data.MsgData.UcData);
 
-            hwData.HwStatus = getIfnoData.UcHW_Status;
-            hwData.ResConfig = getIfnoData.UcConfigResists;
-            hwData.FwVersion = getIfnoData.UiFW_Version;
-            getIfnoData.PucSignatureRow.CopyTo(hwData.FwSignature, 0);
+            hwData.HwStatus = getInfoData.UcHW_Status;
+            hwData.ResConfig = getInfoData.UcConfigResists;
+            hwData.FwVersion = getInfoData.UiFW_Version;
+            getInfoData.PucSignatureRow.CopyTo(hwData.FwSignature, 0);
         }
 
         #endregion
@@ -187,10 +187,10 @@ namespace USBCom
         }
 
         /// <summary>
-        /// Polls every 20 ms until enough bytes are buffered or msTimout passes. It reads exactly
+        /// Polls every 20 ms until enough bytes are buffered or msTimeout passes. It reads exactly
         /// iDesiredSize bytes and leaves any extra bytes in the port buffer for the next read.
         /// </summary>
-        private byte[] InternalReadData(int iDesiredSize, long msTimout = ReadTimeoutDefault)
+        private byte[] InternalReadData(int iDesiredSize, long msTimeout = ReadTimeoutDefault)
         {
             Stopwatch sw = new Stopwatch();
             sw.Start();
@@ -199,7 +199,7 @@ namespace USBCom
                 Thread.Sleep(20);
                 // Checks the count again after sleeping, so data arriving just at the deadline is
                 // still taken.
-                if (_serialPort.BytesToRead < iDesiredSize && sw.ElapsedMilliseconds > msTimout)
+                if (_serialPort.BytesToRead < iDesiredSize && sw.ElapsedMilliseconds > msTimeout)
                 {
                     break;
                 }
@@ -208,9 +208,8 @@ namespace USBCom
 
             if (_serialPort.BytesToRead >= iDesiredSize)
             {
-                var numberOfReadBytes = iDesiredSize;
-                var readData = new byte[numberOfReadBytes];
-                if (_serialPort.Read(readData, 0, numberOfReadBytes) == numberOfReadBytes)
+                var readData = new byte[iDesiredSize];
+                if (_serialPort.Read(readData, 0, iDesiredSize) == iDesiredSize)
                 {
                     return readData;
                 }
@@ -276,12 +275,11 @@ namespace USBCom
             };
             var inf = info.ToByteArray();
             Array.Copy(inf, rawMsg.MsgData.UcData, inf.Length);
-            byte[] array = rawMsg.ToByteArray();
             using (_serialPort)
             {
                 ConfigPort(PortName);
                 _serialPort.Open();
-                InternalWriteRawData(array, CDCCommonCommands.MaxComMessageLen);
+                InternalWriteRawData(rawMsg.ToByteArray(), CDCCommonCommands.MaxComMessageLen);
                 // ReadAckMsg throws if the reply does not start with SOA; any nonzero code gives
                 // false.
                 bool success = ReadAckMsg().EAckErr == CDCCommonCommands.AckOK;
@@ -293,13 +291,13 @@ namespace USBCom
         public bool ChangePassword(string currentPassword, string newPassword)
         {
             var info = new ChangePwInfo {CurrentPassword = currentPassword, NewPassword = newPassword};
-            var infArrat = info.ToByteArray();
+            var infoArray = info.ToByteArray();
             // Header length 48: 8 + 48 = 56 bytes of meaningful data inside the 60-byte frame.
             var rawMsg = new RawMessage(CDCCommonCommands.ChangePw, CDCCommonCommands.MaxComMessageLen)
             {
                 MsgHeader = {UiDataLen = (ushort) ChangePwInfo.SizeOf}
             };
-            Array.Copy(infArrat, rawMsg.MsgData.UcData, infArrat.Length);
+            Array.Copy(infoArray, rawMsg.MsgData.UcData, infoArray.Length);
 
             using (_serialPort)
             {
@@ -317,15 +315,11 @@ namespace USBCom
         /// </summary>
         private AckMsg ReadAckMsg()
         {
-            using (MemoryStream stream = new MemoryStream())
-            {
-                var result = new AckMsg();
-                stream.Write(InternalReadData(AckMsg.SizeOf), 0, AckMsg.SizeOf);
-                result.FromByteArray(stream.ToArray());
-                if (result.UcSOA != CDCCommonCommands.SOA)
-                    throw new Exception("Invalid magic number detected in COM response on SetPw");
-                return result;
-            }
+            var result = new AckMsg();
+            result.FromByteArray(InternalReadData(AckMsg.SizeOf));
+            if (result.UcSOA != CDCCommonCommands.SOA)
+                throw new Exception("Invalid magic number detected in COM response on SetPw");
+            return result;
         }
         #endregion
 
@@ -405,7 +399,6 @@ namespace USBCom
                 throw new Exception("Invalid magic number detected in COM response on PROD_SET_DATA");
             }
 
-            int iRet = ackMsg.EAckErr;
             if (ackMsg.EAckErr != CDCCommonCommands.AckOK)
             {
                 // ChannelNotExist returns early and leaves IReturnValue unchanged; any other code,
@@ -415,7 +408,7 @@ namespace USBCom
                     return;
                 }
             }
-            data.IReturnValue = iRet;
+            data.IReturnValue = ackMsg.EAckErr;
         }
         #endregion
     }

@@ -11,12 +11,12 @@ namespace USBCom
         public byte HwStatus { get; set; }
         public byte ResConfig { get; set; }
         public UInt32 FwVersion { get; set; }
-        public byte[] FwSignature { get; } = new byte[12];
+        public byte[] FwSignature { get; } = new byte[CDCCommonCommands.SignatureRowLen];
         public byte Error { get; set; }
         /// <summary>
         /// Matches Serialize: 1 + 1 + 1 + 4 + 12 + 1 = 20 bytes.
         /// </summary>
-        public static int SizeOf { get { return 1 + 1 + 1 + 4 + 12 + 1; } }
+        public static int SizeOf { get { return 1 + 1 + 1 + 4 + CDCCommonCommands.SignatureRowLen + 1; } }
 
         public override void Deserialize(BinaryReader r)
         {
@@ -24,7 +24,7 @@ namespace USBCom
             HwStatus = r.ReadByte();
             ResConfig = r.ReadByte();
             FwVersion = r.ReadUInt32();
-            r.ReadBytes(12).CopyTo(FwSignature, 0);
+            r.ReadBytes(CDCCommonCommands.SignatureRowLen).CopyTo(FwSignature, 0);
             Error = r.ReadByte();
         }
 
