@@ -204,8 +204,7 @@ namespace AudioDiodeConfigApp.Views
                 heightOnOpen = Size.Height;
             }
             ctrlAudioDioide.SetMicSettingsVisible(false);
-            Size size = new Size(Size.Width, (int)heightOnOpen - ctrlAudioDioide.GroupBoxMicHeight);
-            this.Size = size;
+            this.Size = new Size(Size.Width, (int)heightOnOpen - ctrlAudioDioide.GroupBoxMicHeight);
         }
 
         /// <summary>

@@ -307,10 +307,7 @@ namespace Views.Presenters
         }
         protected static HwGeneralData GetHwData(COMHandler comHandler)
         {
-            string errorInfo = null;
-            HwGeneralData hwData = null;
-
-            if (!comHandler.GetHWInfo(out hwData, out errorInfo))
+            if (!comHandler.GetHWInfo(out HwGeneralData hwData, out string errorInfo))
                 throw new Exception("Failed to obtain device hardware configuration, error: " + errorInfo);
             return hwData;
         }

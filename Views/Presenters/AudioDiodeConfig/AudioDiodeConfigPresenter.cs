@@ -196,10 +196,9 @@ namespace Views.Presenters.AudioDiodeConfig
                 UiAddress = address,
                 UcChannelNmb = 0
             };
-            string errMsg = null;
             // On success getVal.PucDataRow holds the raw settings row that the model parses; on
             // failure the error text comes back through errMsg.
-            bool success = comHandler.GetChannelData(getVal, out errMsg);
+            bool success = comHandler.GetChannelData(getVal, out string errMsg);
             if (!success)
                 throw new Exception("Failed in comHandler.GetChannelData, error: " + errMsg);
             AudioDiodeConfigModel model = new AudioDiodeConfigModel();
@@ -305,9 +304,9 @@ namespace Views.Presenters.AudioDiodeConfig
 
         private void OnSaveToDevice(object sender, EventArgs e)
         {
-            // The same flash address and channel value used when reading the configuration in
-            // Connect.
-            SaveToDevice(0x0800F000, 0x03);
+            // The same flash address used when reading the configuration in Connect.
+            SaveToDevice((uint)ConfigModel.ConfigAddress.ProdConfig,
+                (byte)ConfigModel.COperation.Program_Verify_Mask);
         }
 
 
@@ -381,8 +380,7 @@ namespace Views.Presenters.AudioDiodeConfig
                         // variant throws and the view is not filled.
                         SetViewHWConfig(hwCfg.DataArray[0].ResConfig);
 
-                        uint address = 0x0800F000;
-                        model = GetConfigFromDevice(comHandler, address);
+                        model = GetConfigFromDevice(comHandler, (uint)ConfigModel.ConfigAddress.ProdConfig);
                     }
 
                     // update view and notify user

@@ -24,7 +24,7 @@ namespace Views.Presenters.PTTConfig
 
         private const int _mainTimerInterval = 500;
         readonly Timer _mainTimer = new Timer(_mainTimerInterval);
-        const int _valueChangedTimout = 1000;
+        const int _valueChangedTimeout = 1000;
         const int _valueBufferLength = 1024;
         DateTime _valueChangedTimestamp;
         MemoryStream _valueBufferStream = null;
@@ -69,7 +69,7 @@ namespace Views.Presenters.PTTConfig
             _view.ShowStartDiscovering();
             SetViewStatus("Discovery started", 2000);
             _view.BTClearItems();
-            // Handlers are attached for each discovery run and removed in DiscovryStop, so they
+            // Handlers are attached for each discovery run and removed in DiscoveryStop, so they
             // are never attached twice.
             _btManager.Added += OnBtManagerAdded;
             _btManager.Removed += OnBtManagerRemoved;
@@ -152,7 +152,7 @@ namespace Views.Presenters.PTTConfig
 
             // Notification chunks are collected until 1000 ms pass without a new one, then they
             // are parsed as one message.
-            if (DateTime.Now.Subtract(_valueChangedTimestamp).TotalMilliseconds > _valueChangedTimout)
+            if (DateTime.Now.Subtract(_valueChangedTimestamp).TotalMilliseconds > _valueChangedTimeout)
             {
                 if (_valueBufferStream != null && _valueBufferStream.Length > 0)
                 {
@@ -217,7 +217,7 @@ namespace Views.Presenters.PTTConfig
         private void OnBtManagerCompleted(object sender, EventArgs e)
         {
             // The manager finished by itself, so only the handlers and view are reset.
-            DiscovryStop();
+            DiscoveryStop();
         }
 
         private void OnBtManagerRemoved(object sender, BTDiscoveryEventArgs e)
@@ -235,9 +235,9 @@ namespace Views.Presenters.PTTConfig
             // A user stop halts the manager first, then runs the same cleanup as a completed
             // discovery.
             _btManager.DiscoveryStop();
-            DiscovryStop();
+            DiscoveryStop();
         }
-        private void DiscovryStop()
+        private void DiscoveryStop()
         {
             _btManager.Added -= OnBtManagerAdded;
             _btManager.Removed -= OnBtManagerRemoved;
@@ -253,7 +253,6 @@ namespace Views.Presenters.PTTConfig
                 // buffer; the finally block always resubscribes.
                 _btManager.ValueChanged -= BtManager_ValueChanged;
 
-                string jsonString = Encoding.ASCII.GetString(buffer);
                 // Parsed first as a generic message just to read MessageType, then each handler
                 // parses the type it needs.
                 var message = JSonMessage.FromJson<JSonMessage>(buffer);
@@ -363,7 +362,7 @@ namespace Views.Presenters.PTTConfig
         }
         private PTTConfigMessage GetDummyModel()
         {
-            PTTConfigMessage configMessage = new PTTConfigMessage()
+            return new PTTConfigMessage()
             {
                 Params = new PTTParams
                 {
@@ -421,7 +420,6 @@ namespace Views.Presenters.PTTConfig
                     },
                 }
             };
-            return configMessage;
         }
     }
 }
